@@ -339,7 +339,7 @@ namespace EvnoMex
                         _dfs3FileIn.ReadHeader(true, false);
                         if (_dfs3FileIn.OkHeader)
                         {
-                            textBox_Dfs23ProjIn.Text = _dfs2FileIn.ProjName;
+                            textBox_Dfs23ProjIn.Text = _dfs3FileIn.ProjName;
                             groupBox_layerIndex.Enabled = true;
                             comboBox_Convention_SelectedIndexChanged(null, null);
                             okOpen = "Input dfs3 file read successfully";
@@ -577,7 +577,7 @@ namespace EvnoMex
                 _dfs3FileIn.ReadHeader(false, false);
                 for (int jI = 0; jI < (allItems ? _dfs2FileIn.nI : 1); jI++)
                 {
-                    _dfs3FileIn.kI = allItems ? jI : _dfs2FileIn.kI;
+                    _dfs3FileIn.kI = _dfs2FileIn.kI = allItems ? jI : comboBox_Dfs23Item.SelectedIndex;
                     float[,] valuesDfs0Proj = Math2D.Uniform(_nXYfs, _dfs2FileIn.nT, _dfs2FileIn.NoDataValue);
                     DateTime tStart = DateTime.Now;
                     for (int kT = 0; kT < _dfs3FileIn.nT; kT++)
