@@ -16,7 +16,7 @@ public class LicenceTests
         Form form = Open(shp, Grid(folder, "grid.dfs2", Utm32, 500000, 4982000, 100, 3, 3, 0, 1, (i, t, z, y, x) => 1));
         string usage = Path.Combine(Registration.GetGartenixToolboxPath(), "UsageTracking.txt");
 
-        string about = AnsweringDialogs(() => TestFiles.Call(form, "licenseToolStripMenuItem_Click", null, null)).Single();
+        string about = AnsweringDialogs(() => Call(form, "licenseToolStripMenuItem_Click", null, null)).Single();
         form.Show();
         Extract(form);
         form.Close();
