@@ -994,7 +994,7 @@ namespace EvnoMex
             if (_okEscPressed)
             {
                 toolStripStatusLabel1.Text = "Process aborted by user...";
-                Enabled = true;
+                tabControl1.Enabled = true;
                 _logfile.WriteLine("Process aborted by user...");
                 CloseFiles();
                 return true;

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DHI.Generic.MikeZero;
 using DHI.Generic.MikeZero.DFS;
@@ -130,5 +131,30 @@ public class JobTests
         Extract(form);
         Assert.Equal("", File.ReadAllLines(csv)[2].Split(',').Last());
         Assert.Equal(1e-35f, ReadDfs0(Path.Combine(folder, "Q_1.dfs0"), out DfsBuilder header)[0][0]);
+    }
+
+    [Fact]
+    public void Escape_DuringAnExtraction_StopsIt_WritesNoCsv_AndLeavesTheTabsEnabled()
+    {
+        string folder = NewFolder();
+        string csv = Path.Combine(folder, "grid.dfs2_1.csv");
+        Form form = Open(Stations(folder, Utm32, (500120, 4982130, "A", 0)), Grid(folder, "grid.dfs2", Utm32, 500000, 4982000, 100, 3, 3, 0, 1, (i, t, z, y, x) => 1));
+        using (Timer escape = new Timer { Interval = 1 })
+        {
+            escape.Tick += (s, e) =>
+            {
+                escape.Stop();
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new KeyEventArgs(Keys.Escape) });
+            };
+            escape.Start();
+            System.Threading.Thread.Sleep(20);
+            Extract(form);
+        }
+
+        Assert.EndsWith("Process aborted by user...", File.ReadAllText(Path.Combine(folder, "grid.log")).TrimEnd());
+        Assert.False(File.Exists(csv));
+        Assert.True(Get<TabControl>(form, "tabControl1").Enabled);
+        Extract(form);
+        Assert.True(File.Exists(csv));
     }
 }
