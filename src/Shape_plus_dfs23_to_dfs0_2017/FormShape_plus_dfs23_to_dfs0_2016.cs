@@ -630,6 +630,7 @@ namespace EvnoMex
             {
                 foreach (float[,] values in valuesDfs0)
                 {
+                    if (allItems) _dfs2FileIn.kI = jk - 1;
                     for (int i = 0; i < nXYsave; i++)
                     {
                         if (abortOnEscape()) return;
@@ -649,6 +650,7 @@ namespace EvnoMex
             {
                 foreach (float[,] values in valuesDfs0)
                 {
+                    if (allItems) _dfs2FileIn.kI = jk - 1;
                     if (abortOnEscape()) return;
                     str = "Writing dfs0 file ...";
                     toolStripStatusLabel1.Text = str;
@@ -771,8 +773,8 @@ namespace EvnoMex
                 str = ",,," + (_dfs2FileIn.OkHeader ? "" : ",") + "(kx;ky" + (_dfs2FileIn.OkHeader ? "" : ";kz") + ")->";
                 for (int i = 0; i < header.Length; i++)
                 {
-                    string kx = comboBox_RM.SelectedIndex == 0 ? Math.Round((double)_fsKX[i]).ToString("0") : Math.Round((double)_fsKX[i], 2).ToString("0.00");
-                    string ky = comboBox_RM.SelectedIndex == 0 ? Math.Round((double)_fsKY[i]).ToString("0") : Math.Round((double)_fsKY[i], 2).ToString("0.00");
+                    string kx = comboBox_RM.SelectedIndex == 0 ? Math.Round((double)_fsKX[i]).ToString("0") : Math.Round((double)_fsKX[i], 2).ToString("0.00", CultureInfo.InvariantCulture);
+                    string ky = comboBox_RM.SelectedIndex == 0 ? Math.Round((double)_fsKY[i]).ToString("0") : Math.Round((double)_fsKY[i], 2).ToString("0.00", CultureInfo.InvariantCulture);
                     str += ",(" + kx + ";" + ky + (_dfs2FileIn.OkHeader ? "" :";" + KZp[i]) + ")";
                 }
                 writer.WriteLine(str);
@@ -793,7 +795,7 @@ namespace EvnoMex
                     for (int j = 0; j < header.Length; j++)
                     {
                         str += ",";
-                        if (valuesCSV[j, i] != NoData0) str += valuesCSV[j, i].ToString();
+                        if (valuesCSV[j, i] != NoData0) str += valuesCSV[j, i].ToString(CultureInfo.InvariantCulture);
                     }
                     writer.WriteLine(str);
                 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -108,6 +109,13 @@ public class JobTests
         Assert.Equal("kT,Date,kI,Item,kZ,P", csv[1]);
         Assert.Equal(new[] { "1,Item2,2,1221", "1,Item2,1,1121", "1,Item2,0,1021" }, csv.Skip(2).Take(3).Select(l => string.Join(",", l.Split(',').Skip(2))));
         Assert.Equal(new[] { 1221f, 1221f, 1221f }, ReadDfs0(Path.Combine(folder, "grid.dfs3_2_1.dfs0"), out DfsBuilder header)[0]);
+
+        Get<ComboBox>(form, "comboBox_Dfs23Item").SelectedIndex = 2;
+        Extract(form);
+        ReadDfs0(Path.Combine(folder, "grid.dfs3_all_1.dfs0"), out header);
+        Assert.Equal(eumItem.eumIWaterLevel, header.Items[0].Quantity.Item);
+        ReadDfs0(Path.Combine(folder, "grid.dfs3_all_2.dfs0"), out header);
+        Assert.Equal(eumItem.eumIItemUndefined, header.Items[0].Quantity.Item);
     }
 
     [Fact]
@@ -120,8 +128,12 @@ public class JobTests
         Form form = Open(shp, grid);
 
         Get<ComboBox>(form, "comboBox_RM").SelectedIndex = 1;
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
         Extract(form);
-        Assert.Equal(2 * 2.3 + 3 * 4.6, double.Parse(File.ReadAllLines(csv)[2].Split(',').Last()), 4);
+        CultureInfo.CurrentCulture = culture;
+        Assert.Equal("(2.30;4.60)", File.ReadAllLines(csv)[0].Split(',').Last());
+        Assert.Equal(2 * 2.3 + 3 * 4.6, double.Parse(File.ReadAllLines(csv)[2].Split(',').Last(), CultureInfo.InvariantCulture), 4);
         Get<ComboBox>(form, "comboBox_RM").SelectedIndex = 0;
         Extract(form);
         Assert.Equal("19", File.ReadAllLines(csv)[2].Split(',').Last());

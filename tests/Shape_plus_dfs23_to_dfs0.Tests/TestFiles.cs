@@ -46,7 +46,7 @@ static class TestFiles
         return path;
     }
 
-    /// <summary>A dfs2 (nZ = 0) or dfs3 grid of nI items at 3 time steps of an hour, with value(item, step, z, y, x) in each cell.</summary>
+    /// <summary>A dfs2 (nZ = 0) or dfs3 grid of nI items (the first a water level, the others undefined) at 3 time steps of an hour, with value(item, step, z, y, x) in each cell.</summary>
     public static string Grid(string folder, string name, string wkt, double easting, double northing, double dx, int nX, int nY, int nZ, int nI,
                               Func<int, int, int, int, int, float> value)
     {
@@ -59,7 +59,7 @@ static class TestFiles
         {
             builder.Items.Add(new DfsItemInfo
             {
-                Name = "Item" + (i + 1), Quantity = new eumQuantity(eumItem.eumIWaterLevel, eumUnit.eumUmeter),
+                Name = "Item" + (i + 1), Quantity = new eumQuantity(i == 0 ? eumItem.eumIWaterLevel : eumItem.eumIItemUndefined, eumUnit.eumUmeter),
                 Size = nZ > 0 ? new[] { nX, nY, nZ } : new[] { nX, nY }, dX = dx, dY = dx
             });
         }
