@@ -666,7 +666,7 @@ namespace EvnoMex
             }
             if (nXYsave < _nXYfs)
             {
-                MessageBox.Show("Only the first " + 1.ToString("0") + " station data is saved.", "Trial version notification",
+                MessageBox.Show("Only the first " + _nMaxFree.ToString("0") + " station data is saved.", "Trial version notification",
                                          MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 
