@@ -536,7 +536,7 @@ namespace EvnoMex
                     for (int kT = 0; kT < _dfs2FileIn.nT; kT++)
                     {
                         if (abortOnEscape()) return;
-                        string str1 = "Processing kI=" + (_dfs2FileIn.kI + 1).ToString("0") + (allItems ? "/" + (allItems ? _dfs2FileIn.nI : 1).ToString("0") : "") + ", kT=" + (kT + 1).ToString("0") + "/" + _dfs2FileIn.nT.ToString("0");
+                        string str1 = "Processing kI=" + (_dfs2FileIn.kI + 1).ToString("0") + (allItems ? "/" + _dfs2FileIn.nI.ToString("0") : "") + ", kT=" + (kT + 1).ToString("0") + "/" + _dfs2FileIn.nT.ToString("0");
                         if (kT > 0) str1 += ". Remaining " + Math0D.GetRemainingTime(ntk1, ntk, tStart);
                         str1 += "...";
                         toolStripStatusLabel1.Text = str1;
@@ -773,8 +773,8 @@ namespace EvnoMex
                 str = ",,," + (_dfs2FileIn.OkHeader ? "" : ",") + "(kx;ky" + (_dfs2FileIn.OkHeader ? "" : ";kz") + ")->";
                 for (int i = 0; i < header.Length; i++)
                 {
-                    string kx = comboBox_RM.SelectedIndex == 0 ? Math.Round((double)_fsKX[i]).ToString("0") : Math.Round((double)_fsKX[i], 2).ToString("0.00", CultureInfo.InvariantCulture);
-                    string ky = comboBox_RM.SelectedIndex == 0 ? Math.Round((double)_fsKY[i]).ToString("0") : Math.Round((double)_fsKY[i], 2).ToString("0.00", CultureInfo.InvariantCulture);
+                    string kx = comboBox_RM.SelectedIndex == 0 ? Math.Round(_fsKX[i]).ToString("0") : Math.Round(_fsKX[i], 2).ToString("0.00", CultureInfo.InvariantCulture);
+                    string ky = comboBox_RM.SelectedIndex == 0 ? Math.Round(_fsKY[i]).ToString("0") : Math.Round(_fsKY[i], 2).ToString("0.00", CultureInfo.InvariantCulture);
                     str += ",(" + kx + ";" + ky + (_dfs2FileIn.OkHeader ? "" :";" + KZp[i]) + ")";
                 }
                 writer.WriteLine(str);
@@ -958,18 +958,18 @@ namespace EvnoMex
             decimal ValueChange = 0;
             if (!_okChanging)
             {
-                ValueChange = (decimal)_dfs3FileIn.nZ - numericUpDown_DefaultLayerIndex.Value;
+                ValueChange = _dfs3FileIn.nZ - numericUpDown_DefaultLayerIndex.Value;
             }
 
             if (comboBox_Convention.SelectedIndex == 0)
             {
-                numericUpDown_DefaultLayerIndex.Minimum = new decimal(0);
-                numericUpDown_DefaultLayerIndex.Maximum = (decimal)(_dfs3FileIn.nZ - 1);
+                numericUpDown_DefaultLayerIndex.Minimum = 0;
+                numericUpDown_DefaultLayerIndex.Maximum = _dfs3FileIn.nZ - 1;
             }
             else
             {
-                numericUpDown_DefaultLayerIndex.Minimum = new decimal(1);
-                numericUpDown_DefaultLayerIndex.Maximum = (decimal)_dfs3FileIn.nZ;
+                numericUpDown_DefaultLayerIndex.Minimum = 1;
+                numericUpDown_DefaultLayerIndex.Maximum = _dfs3FileIn.nZ;
             }
 
             if (!_okChanging)
