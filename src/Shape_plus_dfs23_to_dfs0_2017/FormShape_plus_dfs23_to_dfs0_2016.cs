@@ -700,8 +700,8 @@ namespace EvnoMex
                     }
                     else
                     {
-                        ProjectionInfo pStereographic = ProjectionInfo.FromEsriString(_dfs2FileIn.ProjName);
-                        _fs.Reproject(pStereographic);
+                        ProjectionInfo dfsProjection = ProjectionInfo.FromEsriString(_dfs2FileIn.ProjName);
+                        _fs.Reproject(dfsProjection);
                         GetCoordinatesFromShape();
                     }
                 }
